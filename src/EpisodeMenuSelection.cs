@@ -68,6 +68,7 @@ public class EpisodeMenuSelection : MonoBehaviour
     public void WhiteBeltButton()
     {
         UFE.config.aiOptions.selectedDifficultyLevel = AIDifficultyLevel.VeryEasy;
+        GameConstants.EpisodeNumber = 1;
         Assets.Plugins.SmartLevelsMap.Scripts.PlayerPrefsMapProgressManager.Episode = 1;
         // A map menu prefab held by the music controller takes priority. Resources is the fallback
         // when it is null.
