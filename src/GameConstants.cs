@@ -717,7 +717,7 @@ public class GameConstants
     {
         Debug.Log(Application.systemLanguage);
 
-        for (int i = 0; i < GameConstants.lang.Length - 1; i++)
+        for (int i = 0; i <= GameConstants.lang.Length - 1; i++)
         {
             if (Application.systemLanguage.ToString().ToLower() == GameConstants.lang[i].ToString().ToLower())
             {
