@@ -29,7 +29,8 @@ namespace UnityEngine
         /// <summary>A fresh, empty world: no objects, time 0, PlayerPrefs empty and in memory.</summary>
         public static void Reset()
         {
-            roots.Clear(); pendingDestroy.Clear(); behaviours.Clear(); scheduled.Clear();
+            foreach (GameObject root in roots.ToArray()) DestroyNow(root);
+            pendingDestroy.Clear(); behaviours.Clear(); scheduled.Clear();
             keysNext.Clear(); buttonsNext.Clear(); axesNext.Clear();
             time = 0; frame = 0; Time.timeScale = 1;
             PlayerPrefs.Reset(null);
