@@ -139,7 +139,7 @@ public class TutorialManager : MonoBehaviour
                 else if (CurrentButtonName == "P1Button6")
                 {
                     DefaultBattleGUI.Share.TutorialMsg.text = " ";
-                    StartCoroutine("Button5");
+                    StartCoroutine("Fire");
                 }
                 else if (CurrentButtonName == "Fire1")
                 {
