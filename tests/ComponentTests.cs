@@ -25,7 +25,7 @@ public class ComponentTests : GameTest
         Assert.Equal(6, camera.position.y, 2);
         Assert.Equal(4, camera.position.z, 2);
         Vector3 toTarget = (target.transform.position - camera.position).normalized;
-        Assert.Equal(0, Vector3.Distance(toTarget, camera.forward), 3);
+        Assert.Equal(0, (toTarget - camera.rotation * Vector3.forward).magnitude, 3);
     }
 
     [Fact]

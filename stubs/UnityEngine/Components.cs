@@ -23,8 +23,6 @@ namespace UnityEngine
         public void Play(string stateName) { playedState = stateName; }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0; }
     }
 
     public class AudioSource : Behaviour

@@ -20,7 +20,6 @@ namespace UnityEngine
         public Vector3 normalized { get { float m = magnitude; return m > 1e-9f ? this / m : zero; } }
 
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -144,7 +143,6 @@ namespace UnityEngine
         public static void InitState(int seed) { rng = new System.Random(seed); }
         /// <summary>From min up to, but not including, max.</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
     }
 
     public static class Time

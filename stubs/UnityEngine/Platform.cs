@@ -45,7 +45,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
         public static float GetFloat(string key, float defaultValue = 0) { return Get(key, defaultValue); }
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
-        public static bool HasKey(string key) { return values != null && values.ContainsKey(key); }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
@@ -88,7 +87,7 @@ namespace UnityEngine
         public static void Quit() { Console.WriteLine("Application.Quit"); quitRequested = true; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape, Space }
 
     public static class Input
     {

@@ -75,7 +75,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs the action after that many seconds of game time.</summary>
-        public static void Schedule(float seconds, Action action)
+        internal static void Schedule(float seconds, Action action)
         {
             scheduled.Add(new KeyValuePair<double, Action>(time + seconds, action));
         }
