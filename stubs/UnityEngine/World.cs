@@ -144,6 +144,13 @@ namespace UnityEngine
             if (b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) b.Call("OnEnable");
         }
 
+        /// <summary>Wakes or sends to sleep what is below the object when its activity in the hierarchy changed.</summary>
+        internal static void ActiveChanged(GameObject go, bool wasActive)
+        {
+            if (!wasActive && go.activeInHierarchy) Activate(go);
+            else if (wasActive && !go.activeInHierarchy) Deactivate(go);
+        }
+
         internal static void Activate(GameObject go)
         {
             foreach (GameObject g in Walk(go).ToArray())
