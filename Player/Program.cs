@@ -17,6 +17,7 @@ public static class Program
         StartScene.Build();
         string line;
         while (!Application.isQuitting && (line = Console.ReadLine()) != null && Commands.Execute(line)) { }
+        PlayerPrefs.Save(); // Unity writes PlayerPrefs to disk when the game quits
     }
 }
 

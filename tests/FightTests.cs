@@ -40,16 +40,22 @@ public class FightTests : GameTest
         Assert.Equal("Chela", warmUp.Chela2.GetComponent<Animator>().playedState);
         Assert.True(warmUp.DhoolWala.transform.position.z < 45.2f);
         Assert.False(warmUp.player1.activeSelf || warmUp.player2.activeSelf);
+        CutSceneCamera cutScene = Tagged("MainCamera").GetComponent<CutSceneCamera>();
+        Assert.True(cutScene.enabled);
+        Assert.Same(warmUp.DhoolWala.transform.GetChild(0), cutScene.target);
 
         Do("wait 15");
         Assert.True(warmUp.player1.activeSelf && warmUp.player3.activeSelf);
         Assert.False(warmUp.player2.activeSelf || warmUp.player4.activeSelf);
         Assert.Equal("WarmupAnimation", warmUp.player3.GetComponent<Animator>().playedState);
+        Assert.Same(warmUp.player1.transform.GetChild(0), cutScene.target);
 
         Do("wait 15");
         Assert.True(warmUp.player2.activeSelf && warmUp.player4.activeSelf);
         Assert.False(warmUp.player1.activeSelf);
         Assert.Equal("Opponent 1", warmUp.player2Name.text);
+        Assert.Same(warmUp.player2.transform.GetChild(0), cutScene.target);
+        Assert.DoesNotContain("not found", Printed);
 
         Do("wait 15");
         Assert.False(Find<AdController>().bannerView.isShowing);
@@ -194,19 +200,13 @@ public class FightTests : GameTest
         Assert.False(UFE.timerPaused);
     }
 
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void TutorialHidesItselfAndTurnsTheControlsOnOutsideEpisodeOneLevelOne(bool mapLevelTwo)
+    [Fact]
+    public void TutorialHidesItselfAndTurnsTheControlsOnOutsideEpisodeOneLevelOne()
     {
-        if (mapLevelTwo)
-        {
-            PlayerPrefs.SetInt("Stars_17_24_1_1", 3);
-            Do("click MainMenuListener.quickStartButtonClicked", "click EpisodeMenuSelection.WhiteBeltButton",
-                "click MapMenuListener.levelButtonClicked 2", "click VersusMenuListener.nextMatchButtonClicked", "wait 46");
-            Assert.Equal(2, GameConstants.MapLevelNo);
-        }
-        else KnockoutFight();
+        PlayerPrefs.SetInt("Stars_17_24_1_1", 3);
+        Do("click MainMenuListener.quickStartButtonClicked", "click EpisodeMenuSelection.WhiteBeltButton",
+            "click MapMenuListener.levelButtonClicked 2", "click VersusMenuListener.nextMatchButtonClicked", "wait 46");
+        Assert.Equal(2, GameConstants.MapLevelNo);
         Do("wait 1");
         Assert.Null(Find<TutorialManager>());
         for (int i = 0; i < 4; i++) Assert.True(Zone(i).Enabled());

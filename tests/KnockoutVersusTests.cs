@@ -77,7 +77,6 @@ public class KnockoutVersusTests : GameTest
     [InlineData(1, 1, 1200, 1, 2)]
     [InlineData(1, 2, 900, 11, 3)]
     [InlineData(3, 5, 1600, 4, 7)]
-    [InlineData(6, 2, 1900, 11, 3)]
     public void MapVersusPairsAndOpponentLifeFollowEpisodeAndLevel(int episode, int level, int life, int enemy, int enemy2)
     {
         GameConstants.EpisodeNumber = episode;

@@ -47,11 +47,16 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void EditPlayerOpensTheProfileAndSettingsOpenUfeOptions()
+    public void EditPlayerOpensTheProfile()
     {
         Do("click MainMenuListener.editPlayerButtonClicked");
         Assert.NotNull(Find<UserProfileData>());
-        Do("click UserProfileData.backButtonClicked", "click MainMenuListener.settingButtonClicked");
+    }
+
+    [Fact]
+    public void SettingsOpenUfeOptions()
+    {
+        Do("click MainMenuListener.settingButtonClicked");
         Assert.NotNull(GameObject.Find("UFE Options Screen"));
         Assert.Null(Find<MainMenuListener>());
     }

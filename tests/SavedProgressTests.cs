@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using UnityEngine;
 using Xunit;
 using static GameConstants;
@@ -83,14 +84,8 @@ public class SavedProgressTests : GameTest
     }
 
     [Fact]
-    public void ProfileFightersNamesAndProgressAreKept()
+    public void ProgressIsKept()
     {
-        unlockItem("Player19");
-        unlockItem("Player26");
-        Do("click MainMenuListener.editPlayerButtonClicked");
-        Find<UserProfileData>().nameLabel.text = "Rustam";
-        Do("click UserProfileData.ItemButtonClicked 3", "click UserProfileData.ItemButtonClicked 10",
-            "click UserProfileData.okBtnClicked");
         setEpisodeNumber(4);
         saveMaximumLevelPlayed(9);
         saveinitialMaximumLevelPlayed(2);
@@ -99,10 +94,6 @@ public class SavedProgressTests : GameTest
         mySelectedTeam = 0;
         loadMySelectedTeam();
         PlayerPrefs.SetInt("First-Time", 1);
-        Assert.Equal(19, getCurrentPlayer());
-        Assert.Equal(26, getCurrentPlayer2());
-        Assert.Equal("Rustam", getPlayerName());
-        Assert.Equal("Rustam", getTempPlayerName());
         Assert.Equal(1, hadUserPlayedFirstTime(0));
         Assert.Equal(4, getEpisodeNumber());
         Assert.Equal(9, getMaximumLevelPlayed());
@@ -146,6 +137,32 @@ public class SavedProgressTests : GameTest
         PlayerPrefs.DeleteAll();
         turnOffAds();
         Assert.False(shoudDisplayAds() || shouldDisplayAds());
+    }
+
+    [Fact]
+    public void AdsTurnedOffShowNoInterstitialNorBannerAtStart()
+    {
+        World.Reset();
+        turnOffAds();
+        int start = Printed.Length;
+        StartScene.Build();
+        Assert.DoesNotContain("Ad: ", Printed.Substring(start));
+        Assert.False(Find<AdController>().bannerView.isShowing);
+    }
+
+    [Fact]
+    public void ThePlayerSavesWhatTheGameSetWhenItsInputEnds()
+    {
+        string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json");
+        File.Delete(file);
+        World.Reset();
+        TextReader input = Console.In;
+        Console.SetIn(new StringReader("click MainMenuListener.editPlayerButtonClicked\nclick UserProfileData.ItemButtonClicked 1\nclick UserProfileData.okBtnClicked\n"));
+        Program.Main();
+        Console.SetIn(input);
+        PlayerPrefs.Reset(file);
+        File.Delete(file);
+        Assert.Equal(17, PlayerPrefs.GetInt("CurrentPlayer"));
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for Unity's PlayerPrefs, Application and Input. It is not Unity's code. PlayerPrefs keep
-// their values in memory; Save writes them to the file that PlayerPrefs.filePath names (the host
-// sets it; tests leave it null and keep them in memory only).
+// their values in memory; Save writes them to the file that PlayerPrefs.Reset(path) names (the host
+// passes one and saves when it stops; tests pass null and keep them in memory only).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

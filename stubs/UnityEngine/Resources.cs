@@ -1,7 +1,7 @@
 // Stand-in for Unity's Resources folder and prefab instantiation. It is not Unity's code: a prefab is
 // plain JSON data under the game's src/Resources (copied beside the build), naming the components an
 // object carries, its tag, its children and the length of each array field; public fields that the
-// inspector would fill get blank placeholder objects.
+// inspector would fill get blank placeholder objects (an Image with a blank sprite of its own name).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -96,7 +96,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A blank object for an inspector field: UI elements sit under a blank panel of their own.</summary>
+        /// <summary>A blank object for an inspector field: UI elements sit under a blank panel of their own, an
+        /// Image shows a blank sprite named after it.</summary>
         static object Placeholder(Type type, string name, Transform parent)
         {
             if (assetTypes.Contains(type))
@@ -115,7 +116,9 @@ namespace UnityEngine
             GameObject go = new GameObject(name);
             go.transform.parent = parent;
             if (type == typeof(GameObject)) return go;
-            return World.Attach(go, type);
+            Component element = World.Attach(go, type);
+            if (element is UI.Image image) image.sprite = new Sprite { name = name };
+            return element;
         }
     }
 
