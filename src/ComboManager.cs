@@ -410,7 +410,7 @@ public class ComboManager : MonoBehaviour
 		}
 
 		
-		void FixedUpdate(){
+		void LateUpdate(){
 				if(Input.GetKeyDown(KeyCode.Space))
 				{
 						Time.timeScale=1;

@@ -103,7 +103,7 @@ public class SoundEffectManager : MonoBehaviour {
 	/// </summary>
 	public void stopHeartBeatSound()
 	{
-		if(ControllerScript.isSoundOn())
+		if(heartBeatSound.isPlaying)
 		{
 			heartBeatSound.Stop();
 		}

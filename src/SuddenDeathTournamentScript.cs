@@ -22,7 +22,7 @@ public class SuddenDeathTournamentScript : MonoBehaviour
         Debug.Log("asd:"+UFEBridgeScript.instance.enemyIndex);
         totalKOTeamsLabel.text = "" + UFEGameConstants.getKnockoutMatchNumber();
         
-        if (AdConstants.shouldBannerShowInMatch == 1)
+        if (AdConstants.shouldBannerShowInMatch == 1 && GameObject.FindGameObjectWithTag("UI") != null)
         {
             GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowBannerAd();
 

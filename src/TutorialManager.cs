@@ -101,7 +101,7 @@ public class TutorialManager : MonoBehaviour
         for (int i = 13; i < 17; i++)
         {
             CFinputButtons.GetComponent<TouchController>().touchZones[i].Enable();
-            CFinputButtons.GetComponent<TouchController>().touchZones[i].Enable();
+            CFinputButtons.GetComponent<TouchController>().touchZones[i].EnableGUI();
         }
         GlobalNumer = 13;
         
@@ -118,36 +118,42 @@ public class TutorialManager : MonoBehaviour
     {
         if (Opponent != null)
         {
-            if (Opponent.transform.GetComponent<ControlsScript>().currentSubState == SubStates.Stunned)
+            if (!HitConferm && Opponent.transform.GetComponent<ControlsScript>().currentSubState == SubStates.Stunned)
             {
                 if (CurrentButtonName == "P1Button3")
                 {
+                    HitConferm = true;
                     DefaultBattleGUI.Share.TutorialMsg.text = " ";
                     StartCoroutine("Button2");
                 }
                 else if (CurrentButtonName == "P1Button4")
                 {
+                    HitConferm = true;
                     DefaultBattleGUI.Share.TutorialMsg.text = " ";
                     StartCoroutine("Button3");
                 }
                 else if (CurrentButtonName == "P1Button1")
                 {
+                    HitConferm = true;
                     DefaultBattleGUI.Share.TutorialMsg.text = " ";
                     StartCoroutine("Button4");
                 }
 
                 else if (CurrentButtonName == "P1Button6")
                 {
+                    HitConferm = true;
                     DefaultBattleGUI.Share.TutorialMsg.text = " ";
                     StartCoroutine("Fire");
                 }
                 else if (CurrentButtonName == "Fire1")
                 {
+                    HitConferm = true;
                     DefaultBattleGUI.Share.TutorialMsg.text = " ";
                     StartCoroutine("Button5");
                 }
                 else if (CurrentButtonName == "combo1")
                 {
+                    HitConferm = true;
                     DefaultBattleGUI.Share.TutorialMsg.text = " ";
                     StartCoroutine("Button7");
                 }
@@ -254,6 +260,7 @@ public class TutorialManager : MonoBehaviour
 
                 }
                 StartCoroutine("Button6");
+                CurrentButtonName = " ";
             }
         }
     }
@@ -425,12 +432,14 @@ public class TutorialManager : MonoBehaviour
         DefaultBattleGUI.Share.TutorialMsg.text = "Get ready for the fight!";
         yield return new WaitForSeconds(2f);
         DefaultBattleGUI.Share.TutorialMsg.text = "Good Luck  ";
+        yield return new WaitForSeconds(2f);
         DefaultBattleGUI.Share.TutorialMsg.text = "U Can Switch The Player By Taping On Waiting Player's Image ";
         GameConstants.CheckTheSwitchButtonForTutorial = false;
         yield return new WaitForSeconds(3f);
         CFinputButtons.GetComponent<TouchController>().touchZones[12].Enable();
         CFinputButtons.GetComponent<TouchController>().touchZones[12].EnableGUI();
         StartCoroutine("PlayerSwitch");        
+        HitConferm = false;
         CurrentButtonName = "SwitchPlayer";
         yield return new WaitForSeconds(3f);
 
@@ -468,7 +477,7 @@ public class TutorialManager : MonoBehaviour
             }
             else
             {
-                return false;
+                continue;
             }
         }
         return false;

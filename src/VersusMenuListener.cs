@@ -24,9 +24,9 @@ public class VersusMenuListener : MonoBehaviour {
 
 		if(UFE.gameMode == GameMode.KnockoutMode)								//if game mode is knockout mode
 		{
-			UFEBridgeScript.instance.enemyIndex = UFEBridgeScript.instance.enemyIndex;
-			UFEBridgeScript.instance.enemyIndex = GameConstants.KnouckoutPairs[UFEBridgeScript.instance.enemyIndex-1,0];
-			UFEBridgeScript.instance.enemy2Index = GameConstants.KnouckoutPairs[UFEBridgeScript.instance.enemyIndex-1,1];
+			int knockoutIndex = UFEBridgeScript.instance.enemyIndex;
+			UFEBridgeScript.instance.enemyIndex = GameConstants.KnouckoutPairs[knockoutIndex-1,0];
+			UFEBridgeScript.instance.enemy2Index = GameConstants.KnouckoutPairs[knockoutIndex-1,1];
 		}else if(UFE.gameMode == GameMode.MapMode)								//incase game mode is map mode
 		{
 			if(Assets.Plugins.SmartLevelsMap.Scripts.PlayerPrefsMapProgressManager.Episode == 2)

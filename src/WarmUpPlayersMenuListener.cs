@@ -322,7 +322,7 @@ public class WarmUpPlayersMenuListener : MonoBehaviour
 		GameConstants.PlayerLife = 1;
 		GameConstants.EnemyLife = 1;
 		Chela.SetActive(true);
-		if (AdConstants.shouldBannerShowInMatch == 1)
+		if (AdConstants.shouldBannerShowInMatch == 1 && GameObject.FindGameObjectWithTag("UI") != null)
 		{
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().HideBannerAd();
 		}

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -17,12 +18,12 @@ public class FightTests : GameTest
     /// <summary>The first knockout fight, 0.6 s after the warm-up ends (it lasts 45.4 s).</summary>
     void KnockoutFight() { WarmUp(); Do("wait 46"); }
 
-    /// <summary>The opponent is stunned for one frame, as a hit leaves it.</summary>
+    /// <summary>The opponent is stunned for a few frames, as a hit leaves it.</summary>
     static void Stun()
     {
         ControlsScript opponent = GameObject.Find("Player2").GetComponent<ControlsScript>();
         opponent.currentSubState = SubStates.Stunned;
-        World.Frame();
+        World.Run(0.2f);
         opponent.currentSubState = SubStates.Resting;
     }
 
@@ -68,6 +69,16 @@ public class FightTests : GameTest
         Assert.Equal(10, camera.nearClipPlane);
         Assert.True(warmUp == null);
         foreach (string tag in new[] { "Player1", "Player2", "Player3", "Player4" }) Assert.Null(Tagged(tag));
+    }
+
+    [Fact]
+    public void FightStartsWithTheBannerFlagOnAndNoUIObject()
+    {
+        WarmUp();
+        Tagged("UI").SetActive(false);
+        Do("wait 46");
+        Assert.NotNull(GameObject.Find("Game"));
+        Assert.NotNull(DefaultBattleGUI.Share);
     }
 
     [Fact]
@@ -179,6 +190,7 @@ public class FightTests : GameTest
         Do("axis P1KeyboardHorizontal 1", "axis P1KeyboardHorizontal -1", "axis P1KeyboardVertical 1", "axis P1KeyboardVertical -1", "wait 3");
         Assert.Equal("Now Press Button and Punch the Opponent ", message.text);
         Assert.True(Zone(0).Enabled());
+        int start = Printed.Length;
         foreach (string next in new[] { "Now Press Button to Kick", "Now Press Button to Straight Punch",
             "Now Press the Button to Overhead Kick the Opponent", "Now Fire the Opponent", "Now Attack the Opponent Until Your Stamina Is Full " })
         {
@@ -187,15 +199,18 @@ public class FightTests : GameTest
             Do("wait 4.1");
             Assert.Equal(next, message.text);
         }
+        // Each hit ran its step once: one blink of the next button, for the four steps that blink one.
+        Assert.Equal(4, Regex.Matches(Printed.Substring(start), "ButtonBlimk").Count);
         Fighter1.currentGaugePoints = Fighter1.maxGaugePoints;
         Do("wait 2.1");
         Assert.Equal("Now Press Button and Perform Combo", message.text);
         Stun();
-        Do("wait 22.1");
+        Do("wait 24.1");
         Assert.Equal("U Can Switch The Player By Taping On Waiting Player's Image ", message.text);
         Assert.True(Zone(12).Enabled());
         Do("wait 3.1");
         Assert.Null(Find<TutorialManager>());
+        Assert.Single(Regex.Matches(Printed, "switch player tutrial manager"));
         Assert.True(UFE.GetCPU(2));
         Assert.False(UFE.timerPaused);
     }
