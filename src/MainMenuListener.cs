@@ -100,7 +100,7 @@ public class MainMenuListener : MonoBehaviour {
 
 
         // The banner appears only when the flag is exactly 1.
-        if (AdConstants.shouldBannerShowInMatch == 1 && GameObject.FindGameObjectWithTag("UI") != null)
+        if (AdConstants.shouldBannerShowInMatch == 1 && UI != null)
         {
             GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowBannerAd();
         }
