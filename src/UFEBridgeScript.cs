@@ -65,7 +65,7 @@ public class UFEBridgeScript : MonoBehaviour
     /// </summary>
     public void InstantiateEnemy()
     {
-        UFE.config.player2Character = UFE.config.characters[enemyIndex];
+        selectEnemy();
         enemyName = UFE.config.player2Character.characterName;
         placeModel(enemyIndex, "Player2", new Vector3(2.4f, 1.94f, 1.61f), -140.9f);
     }
