@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Teams of the tournament and the saved sound setting ("soundEnabled", the key that
-/// GameConstants.isSoundOn reads too).
+/// GameConstants.isSoundOn reads).
 /// </summary>
 public class ControllerScript
 {
@@ -22,7 +22,7 @@ public class ControllerScript
 
     public static bool isSoundOn()
     {
-        return PlayerPrefs.GetInt("soundEnabled", 1) == 1;
+        return GameConstants.isSoundOn();
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, World.PrefabSpec> cache = new Dictionary<string, World.PrefabSpec>();
-        static readonly Type[] artTypes = { typeof(Sprite), typeof(AudioClip), typeof(Material), typeof(Font), typeof(RuntimeAnimatorController) };
+        internal static readonly Type[] artTypes = { typeof(Sprite), typeof(AudioClip), typeof(Material), typeof(Font), typeof(RuntimeAnimatorController) };
 
         /// <summary>The folder the data is read from: Resources beside the program.</summary>
         public static string root = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -30,32 +30,29 @@ namespace UnityEngine
                 cache[path] = spec;
             }
             if (spec == null) return null;
-            if (spec.type != null)
-            {
-                Object asset = (Object)Activator.CreateInstance(World.FindType(spec.type));
-                asset.name = path;
-                return asset;
-            }
+            if (spec.type != null) return Blank(World.FindType(spec.type), path);
             return new GameObject(path.Substring(path.LastIndexOf('/') + 1), false) { spec = spec };
         }
 
         /// <summary>Art (sprites, clips, ...) is a blank placeholder named after the path.</summary>
         public static T Load<T>(string path) where T : Object
         {
-            if (artTypes.Contains(typeof(T)))
-            {
-                T art = (T)Activator.CreateInstance(typeof(T));
-                art.name = path;
-                return art;
-            }
+            if (artTypes.Contains(typeof(T))) return (T)Blank(typeof(T), path);
             return Load(path) as T;
+        }
+
+        /// <summary>A new blank asset of that type, with that name.</summary>
+        internal static Object Blank(Type type, string name)
+        {
+            Object asset = (Object)Activator.CreateInstance(type);
+            asset.name = name;
+            return asset;
         }
     }
 
     internal static class Prefabs
     {
         static readonly Type[] uiTypes = { typeof(UI.Text), typeof(UI.Image), typeof(UI.Slider), typeof(UI.Toggle) };
-        static readonly Type[] assetTypes = { typeof(AudioClip), typeof(Sprite), typeof(Font), typeof(Material) };
 
         internal static GameObject Instantiate(GameObject prefab)
         {
@@ -100,12 +97,7 @@ namespace UnityEngine
         /// Image shows a blank sprite named after it.</summary>
         static object Placeholder(Type type, string name, Transform parent)
         {
-            if (assetTypes.Contains(type))
-            {
-                Object asset = (Object)Activator.CreateInstance(type);
-                asset.name = name;
-                return asset;
-            }
+            if (Resources.artTypes.Contains(type)) return Resources.Blank(type, name);
             if (type != typeof(GameObject) && type != typeof(AudioSource) && !uiTypes.Contains(type)) return null;
             if (uiTypes.Contains(type))
             {
