@@ -11,6 +11,7 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
+        static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         static Dictionary<string, object> values;
         static string file;
 
@@ -20,7 +21,7 @@ namespace UnityEngine
             file = path;
             values = new Dictionary<string, object>();
             if (path == null || !File.Exists(path)) return;
-            Saved saved = JsonSerializer.Deserialize<Saved>(File.ReadAllText(path), new JsonSerializerOptions { IncludeFields = true });
+            Saved saved = JsonSerializer.Deserialize<Saved>(File.ReadAllText(path), options);
             foreach (var kv in saved.ints) values[kv.Key] = kv.Value;
             foreach (var kv in saved.floats) values[kv.Key] = kv.Value;
             foreach (var kv in saved.strings) values[kv.Key] = kv.Value;
@@ -60,7 +61,7 @@ namespace UnityEngine
                 else if (kv.Value is float f) saved.floats[kv.Key] = f;
                 else saved.strings[kv.Key] = (string)kv.Value;
             }
-            File.WriteAllText(file, JsonSerializer.Serialize(saved, new JsonSerializerOptions { IncludeFields = true }));
+            File.WriteAllText(file, JsonSerializer.Serialize(saved, options));
         }
     }
 

@@ -109,7 +109,7 @@ namespace UnityEngine
             go.transform.parent = parent;
             if (type == typeof(GameObject)) return go;
             Component element = World.Attach(go, type);
-            if (element is UI.Image image) image.sprite = new Sprite { name = name };
+            if (element is UI.Image image) image.sprite = (Sprite)Resources.Blank(typeof(Sprite), name);
             return element;
         }
     }
