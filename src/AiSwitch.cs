@@ -68,7 +68,7 @@ public class AiSwitch : MonoBehaviour
 								Player2 = Instantiate (Resources.Load ("Players/" + currentCharacter)) as GameObject;
 
 								
-								EnemyAvatar.sprite = (Sprite)Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter);
+								EnemyAvatar.sprite = Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter);
 
 								Player2.transform.localRotation = Quaternion.Euler (0f, 180f, 0f);
 								Player2.transform.localScale = new Vector3 (5f, 5f, 5f);
@@ -100,7 +100,7 @@ public class AiSwitch : MonoBehaviour
 
 								Player2 = Instantiate (Resources.Load ("Players/" + currentCharacter2)) as GameObject;
 
-								EnemyAvatar.sprite = (Sprite)Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter2);
+								EnemyAvatar.sprite = Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter2);
 
 								if (GameConstants.EnemySwitch) {
 

@@ -43,7 +43,7 @@ public class ComboManager : MonoBehaviour
 						
 						Player2 = Instantiate (Resources.Load ("Players/" + currentCharacter)) as GameObject;
 
-						PlayerAvatar.sprite = (Sprite)Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter);
+						PlayerAvatar.sprite = Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter);
 						
 						Player2.transform.localRotation = Quaternion.Euler (0f, 180f, 0f);
 						Player2.transform.localScale = new Vector3 (5f, 5f, 5f);
@@ -70,7 +70,7 @@ public class ComboManager : MonoBehaviour
 
 						Player2 = Instantiate (Resources.Load ("Players/" + currentCharacter)) as GameObject;
 
-						PlayerAvatar.sprite = (Sprite)Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter);
+						PlayerAvatar.sprite = Resources.Load<Sprite> ("CharacterAvatar/" + currentCharacter);
 						
 						Player2.transform.localRotation = Quaternion.Euler (0f, 180f, 0f);
 						Player2.transform.localScale = new Vector3 (5f, 5f, 5f);
@@ -107,14 +107,14 @@ public class ComboManager : MonoBehaviour
 				ButtonCheck = false;
 		
 		for (int i = 4; i < 10; i++) {
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [i]).Disable ();
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [i]).DisableGUI ();
+						CFinputButtons.GetComponent<TouchController> ().touchZones [i].Disable ();
+						CFinputButtons.GetComponent<TouchController> ().touchZones [i].DisableGUI ();
 		}
 		
 				InvokeRepeating ("RadialAvatarImage", 1f, .1f);
 				SwitchPlayerAvatarGlow.gameObject.SetActive (true);
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).Disable ();
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).DisableGUI ();
+				CFinputButtons.GetComponent<TouchController> ().touchZones [12].Disable ();
+				CFinputButtons.GetComponent<TouchController> ().touchZones [12].DisableGUI ();
 				if (GameConstants.PlayerLife != 2) {
 					
 						DefaultBattleGUI.Share.cross.SetActive (false);
@@ -160,9 +160,9 @@ public class ComboManager : MonoBehaviour
 				
 								SwitchPlayerAvatarGlow.gameObject.SetActive (false);
 				
-								((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).Enable (true);
+								CFinputButtons.GetComponent<TouchController> ().touchZones [12].Enable (true);
 						
-								((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).EnableGUI ();
+								CFinputButtons.GetComponent<TouchController> ().touchZones [12].EnableGUI ();
 						}
 			
 
@@ -233,9 +233,9 @@ public class ComboManager : MonoBehaviour
 
 						WaitingPlayerHide.gameObject.SetActive (false);
 						SwitchPlayerAvatarGlow.gameObject.SetActive (false);
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).Disable ();
+						CFinputButtons.GetComponent<TouchController> ().touchZones [12].Disable ();
 						
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).DisableGUI ();
+						CFinputButtons.GetComponent<TouchController> ().touchZones [12].DisableGUI ();
 						Destroy (GameObject.FindGameObjectWithTag ("WaitingPlayer2"));
 
 
@@ -317,8 +317,8 @@ public class ComboManager : MonoBehaviour
 				GameConstants.EnemySwitch = false;
 				GameConstants.TutorialSwitchCheck = true;
 				SwitchPlayerAvatarGlow.gameObject.SetActive (false);
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).Disable ();
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [12]).DisableGUI ();
+				CFinputButtons.GetComponent<TouchController> ().touchZones [12].Disable ();
+				CFinputButtons.GetComponent<TouchController> ().touchZones [12].DisableGUI ();
 				Destroy (GameObject.FindGameObjectWithTag ("WaitingPlayer2"));
 
 				
@@ -375,8 +375,8 @@ public class ComboManager : MonoBehaviour
 				randomenumber = Random.Range (5, 10);
 		
 		
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber]).Enable (true);
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber]).EnableGUI ();
+				CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber].Enable (true);
+				CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber].EnableGUI ();
 		
 		}
 
@@ -385,8 +385,8 @@ public class ComboManager : MonoBehaviour
 				if (CFinputButtons != null) {
 					
 				
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [11]).Enable (true);
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [11]).EnableGUI ();
+						CFinputButtons.GetComponent<TouchController> ().touchZones [11].Enable (true);
+						CFinputButtons.GetComponent<TouchController> ().touchZones [11].EnableGUI ();
 				}
 		}
 
@@ -395,8 +395,8 @@ public class ComboManager : MonoBehaviour
 				if (CFinputButtons != null) {
 					
 					
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [11]).Disable ();
-						((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [11]).DisableGUI ();
+						CFinputButtons.GetComponent<TouchController> ().touchZones [11].Disable ();
+						CFinputButtons.GetComponent<TouchController> ().touchZones [11].DisableGUI ();
 				}
 		}
 
@@ -404,8 +404,8 @@ public class ComboManager : MonoBehaviour
 		{
 				yield return new WaitForSeconds (0);
 				ComboSlider.value = 0f;
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber]).Disable ();
-				((TouchableControl)CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber]).DisableGUI ();
+				CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber].Disable ();
+				CFinputButtons.GetComponent<TouchController> ().touchZones [randomenumber].DisableGUI ();
 				SliderCheck = true;
 		}
 

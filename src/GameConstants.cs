@@ -719,7 +719,7 @@ public class GameConstants
 
         for (int i = 0; i <= GameConstants.lang.Length - 1; i++)
         {
-            if (Application.systemLanguage.ToString().ToLower() == GameConstants.lang[i].ToString().ToLower())
+            if (Application.systemLanguage.ToString().ToLower() == GameConstants.lang[i].ToLower())
             {
                 PlayerPrefs.SetInt("MyLanguage", i);
             }

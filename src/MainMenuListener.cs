@@ -82,7 +82,7 @@ public class MainMenuListener : MonoBehaviour {
         // Both fighters get the same scale, rotation and "Karatte" controller, so a change to one
         // should be mirrored in the other.
         Player.transform.localScale = new Vector3(500, 500, 500);
-        Animator p1_Animator = (Animator)Player.GetComponent<Animator>();
+        Animator p1_Animator = Player.GetComponent<Animator>();
         p1_Animator.runtimeAnimatorController = Resources.Load("Players/Karatte") as RuntimeAnimatorController;
         Player.transform.localRotation = Quaternion.Euler(0, 180, 0);
         
@@ -93,7 +93,7 @@ public class MainMenuListener : MonoBehaviour {
         Player2.transform.parent = Player2Postion.transform;
         Player2.transform.localPosition = new Vector3(0, 0, 0);
         Player2.transform.localScale = new Vector3(500, 500, 500);
-        Animator p2_Animator = (Animator)Player2.GetComponent<Animator>();
+        Animator p2_Animator = Player2.GetComponent<Animator>();
         p2_Animator.runtimeAnimatorController = Resources.Load("Players/Karatte") as RuntimeAnimatorController;
         Player2.transform.localRotation = Quaternion.Euler(0, 180, 0);
         p2_Animator.Play("Idle");

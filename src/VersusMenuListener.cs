@@ -108,8 +108,8 @@ public class VersusMenuListener : MonoBehaviour {
 		myInfo = UFE.config.player1Character;
 
 		UFE.config.player1Character = myInfo;
-		ownhealth.value = (float)((float)myInfo.lifePoints/(float)5000.0);			//fill health bar
-		ownGauge.value = (float)((float)myInfo.maxGaugePoints/(float)2000.0);		//fill Gauge bar
+		ownhealth.value = myInfo.lifePoints/5000f;			//fill health bar
+		ownGauge.value = myInfo.maxGaugePoints/2000f;		//fill Gauge bar
 		if(UFE.gameMode == GameMode.MapMode)												//if game mode is map mode
 		{
 			if(GameConstants.EpisodeNumber == 1 && GameConstants.MapLevelNo==1)
@@ -127,8 +127,8 @@ public class VersusMenuListener : MonoBehaviour {
 			UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints = 1000+(300*(UFEGameConstants.getKnockoutMatchNumber()+1));
 		}
 
-		enemyHealth.value = (float)((float)UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints/(float)5000.0);
-		enemyGauge.value = (float)((float)(UFE.config.characters[UFEBridgeScript.instance.enemyIndex].maxGaugePoints)/(float)2000.0);
+		enemyHealth.value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints/5000f;
+		enemyGauge.value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].maxGaugePoints/2000f;
 
 		if(GameObject.FindGameObjectWithTag ("DhoolWala") != null)		//destroy dhool wala all time
 		{
@@ -224,7 +224,7 @@ public class VersusMenuListener : MonoBehaviour {
 				GameConstants.setHealth(GameConstants.getCurrentPlayer(),UFE.config.player1Character.lifePoints);
 				GameConstants.updateCoins(GameConstants.getCoins()-50);		//update coins
 				GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();		//update coin field on top
-				ownhealth.value = (float)((float)myInfo.lifePoints/(float)5000.0);	//fill health bar
+				ownhealth.value = myInfo.lifePoints/5000f;	//fill health bar
 			}else{
 				Instantiate(Resources.Load("SubMenus/CoinsAlertDialog"));	//show dialog box information
 				CoinsAlertDialog.requiredCoins = 50-GameConstants.getCoins();		//requied coin field
@@ -242,7 +242,7 @@ public class VersusMenuListener : MonoBehaviour {
 					GameConstants.setStamina(GameConstants.getCurrentPlayer(),UFE.config.player1Character.maxGaugePoints);
 					GameConstants.updateCoins(GameConstants.getCoins()-100);	//update coin
 					GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();//update coin field on top
-					ownGauge.value = (float)((float)myInfo.maxGaugePoints/(float)2000.0);	//fill gauge bar
+					ownGauge.value = myInfo.maxGaugePoints/2000f;	//fill gauge bar
 				}else{
 					Instantiate(Resources.Load("SubMenus/CoinsAlertDialog"));	//show dialog box information
 					CoinsAlertDialog.requiredCoins = 100-GameConstants.getCoins();	//requied coin field
