@@ -50,8 +50,6 @@ public class AiSwitch : MonoBehaviour
 
 			} else {
 
-								GameObject go = GameObject.Find ("Player2");
-
 								if (GameConstants.firstTimeCheckEnemy == true) {
 										DefaultBattleGUI.Share.crossEnemy.SetActive (false);
 										GameConstants.Enemy1Health = UFE.config.characters [UFEBridgeScript.instance.enemyIndex].lifePoints;

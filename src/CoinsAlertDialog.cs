@@ -15,11 +15,11 @@ public class CoinsAlertDialog : MonoBehaviour {
 
     public void WatchVideoAdsClicked()
     {
-        GameObject header = GameObject.FindGameObjectWithTag("UI");
-        if (header != null)
+        GameObject UI = GameObject.FindGameObjectWithTag("UI");
+        if (UI != null)
         {
             AdConstants.currentState = AdConstants.States.OnRewarded;
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+            UI.GetComponent<AdManager>().ChangeState();
         }
         Destroy(transform.root.gameObject);
     }

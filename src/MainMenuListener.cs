@@ -54,13 +54,13 @@ public class MainMenuListener : MonoBehaviour {
             if (GameConstants.isfirstTime)
             {
                 AdConstants.currentState = AdConstants.States.OnBecomeActive;
-                GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+                UI.GetComponent<AdManager>().ChangeState();
                 GameConstants.isfirstTime = false;
             }
             else
             {
                 AdConstants.currentState = AdConstants.States.OnMainMenu;
-                GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+                UI.GetComponent<AdManager>().ChangeState();
             }
         }
 
@@ -102,7 +102,7 @@ public class MainMenuListener : MonoBehaviour {
         // The banner appears only when the flag is exactly 1.
         if (AdConstants.shouldBannerShowInMatch == 1 && UI != null)
         {
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowBannerAd();
+            UI.GetComponent<AdController>().ShowBannerAd();
         }
        
 
@@ -222,7 +222,7 @@ public class MainMenuListener : MonoBehaviour {
         if (UI != null)
         {
             AdConstants.currentState = AdConstants.States.OnRewarded;
-            GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
+            UI.GetComponent<AdManager>().ChangeState();
         }
     }
 

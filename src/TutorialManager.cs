@@ -487,7 +487,6 @@ public class TutorialManager : MonoBehaviour
     {
         if (CFinputButtons.GetComponent<TouchController>().touchZones[13].Enabled())
         {
-            int i = GlobalNumer;
             CFinputButtons.GetComponent<TouchController>().touchZones[13].DisableGUI();
             StartCoroutine(Cancelblink(13));
         }
@@ -496,7 +495,6 @@ public class TutorialManager : MonoBehaviour
     {
         if (CFinputButtons.GetComponent<TouchController>().touchZones[14].Enabled())
         {
-            int i = GlobalNumer;
             CFinputButtons.GetComponent<TouchController>().touchZones[14].DisableGUI();
             StartCoroutine(Cancelblink(14));
         }
@@ -505,7 +503,6 @@ public class TutorialManager : MonoBehaviour
     {
         if (CFinputButtons.GetComponent<TouchController>().touchZones[15].Enabled())
         {
-            int i = GlobalNumer;
             CFinputButtons.GetComponent<TouchController>().touchZones[15].DisableGUI();
             StartCoroutine(Cancelblink(15));
         }
@@ -514,7 +511,6 @@ public class TutorialManager : MonoBehaviour
     {
         if (CFinputButtons.GetComponent<TouchController>().touchZones[16].Enabled())
         {
-            int i = GlobalNumer;
             CFinputButtons.GetComponent<TouchController>().touchZones[16].DisableGUI();
             StartCoroutine(Cancelblink(16));
         }

@@ -266,13 +266,13 @@ void Start () {
     public void WatchAddAlertDialog()
     {
         currentPlayer = buttonNumber;
-        GameObject characterAlert = Instantiate(Resources.Load("SubMenus/CharacterUnlock")) as GameObject;
+        Instantiate(Resources.Load("SubMenus/CharacterUnlock"));
     }
 
     public void WatchAddAlertDialog2()
     {
         currentPlayer = buttonNumber2;
-        GameObject characterAlert = Instantiate(Resources.Load("SubMenus/CharacterUnlock")) as GameObject;
+        Instantiate(Resources.Load("SubMenus/CharacterUnlock"));
     }
 
     public void unlockItemThroughAdd()

@@ -57,7 +57,6 @@ public class VersusMenuListener : MonoBehaviour {
 		player2Name.text = UFEBridgeScript.instance.enemyName;						//display enemy name
 
 		int player1index = GameConstants.getCurrentPlayer2()-16;
-		int player2index = GameConstants.getCurrentPlayer()-16;
 
 		GameObject g1 = Instantiate(Resources.Load("Players/"+player1index))as GameObject;	//team member1
 		g1.transform.localRotation =  Quaternion.Euler(0,140,0);
@@ -177,7 +176,7 @@ public class VersusMenuListener : MonoBehaviour {
 	/// </summary>
 	public void nextMatchButtonClicked()
 	{
-		GameObject go = Instantiate(Resources.Load("SubMenus/WarmUpPlayersMenu"))as GameObject;		//Load warmup players menu
+		Instantiate(Resources.Load("SubMenus/WarmUpPlayersMenu"));		//Load warmup players menu
 		Destroy(this.transform.root.gameObject);
 	}
 
