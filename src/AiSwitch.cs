@@ -111,15 +111,15 @@ public class AiSwitch : MonoBehaviour
 								Player2.transform.localRotation = Quaternion.Euler (0f, 180f, 0f);
 								Player2.transform.localScale = new Vector3 (5f, 5f, 5f);
 
-								Animator Ply2PlyAnim = Player2.GetComponent<Animator> ();
+								Animator ply2anim = Player2.GetComponent<Animator> ();
 								
-								Ply2PlyAnim.runtimeAnimatorController = Resources.Load ("Players/Karatte") as RuntimeAnimatorController;
+								ply2anim.runtimeAnimatorController = Resources.Load ("Players/Karatte") as RuntimeAnimatorController;
 								Player2.transform.localRotation = Quaternion.Euler (0f, 270f, 0f);
 								if (GameConstants.EnemyLife != 2) {
-										Ply2PlyAnim.Play ("Wait");
+										ply2anim.Play ("Wait");
 
 								} else {
-										Ply2PlyAnim.Play ("WaitingDeath");
+										ply2anim.Play ("WaitingDeath");
 								}
 								Player2.tag = "WaitingPlayer2";
 								Player2.transform.localPosition = new Vector3 (22f, 0f, 0f);

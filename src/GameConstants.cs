@@ -488,9 +488,9 @@ public class GameConstants
     }
 
 
-    public static void setHealth(int PlayerNUmber, int PLAYER_HEALTH)
+    public static void setHealth(int PlayerNumber, int PLAYER_HEALTH)
     {
-        PlayerPrefs.SetInt("Health" + PlayerNUmber, PLAYER_HEALTH);
+        PlayerPrefs.SetInt("Health" + PlayerNumber, PLAYER_HEALTH);
         PlayerPrefs.Save();
     }
 
@@ -503,9 +503,9 @@ public class GameConstants
         return PlayerPrefs.GetInt("Health" + PlayerNumber, 1600);
     }
 
-    public static void setStamina(int PlayerNUmber, int PLAYER_STAMINA)
+    public static void setStamina(int PlayerNumber, int PLAYER_STAMINA)
     {
-        PlayerPrefs.SetInt("Stamina" + PlayerNUmber, PLAYER_STAMINA);
+        PlayerPrefs.SetInt("Stamina" + PlayerNumber, PLAYER_STAMINA);
         PlayerPrefs.Save();
     }
 

@@ -75,8 +75,8 @@ public class MainMenuListener : MonoBehaviour {
 
         // Player numbers are offset by 16 to get the prefab name. Example: player 17 loads
         // "Players/1".
-        int rand1=GameConstants.getCurrentPlayer() - 16;
-        Player = Instantiate(Resources.Load("Players/"+rand1)) as GameObject;
+        int player1Model=GameConstants.getCurrentPlayer() - 16;
+        Player = Instantiate(Resources.Load("Players/"+player1Model)) as GameObject;
         Player.transform.parent = PlayerPostion.transform;
         Player.transform.localPosition = new Vector3(0, 0, 0);
         // Both fighters get the same scale, rotation and "Karatte" controller, so a change to one
@@ -88,8 +88,8 @@ public class MainMenuListener : MonoBehaviour {
         
         p1_Animator.Play("Idle");
 
-        int rand2 = GameConstants.getCurrentPlayer2() - 16;
-        Player2 = Instantiate(Resources.Load("Players/"+rand2)) as GameObject;
+        int player2Model = GameConstants.getCurrentPlayer2() - 16;
+        Player2 = Instantiate(Resources.Load("Players/"+player2Model)) as GameObject;
         Player2.transform.parent = Player2Postion.transform;
         Player2.transform.localPosition = new Vector3(0, 0, 0);
         Player2.transform.localScale = new Vector3(500, 500, 500);
@@ -124,14 +124,14 @@ public class MainMenuListener : MonoBehaviour {
 		}
 	}
 
-	public void SoundOnOff(bool Enalble)
+	public void SoundOnOff(bool enable)
 	{
 		// The incoming value is inverted, so a checked toggle turns sound effects, music and
 		// controller sound off.
-		Enalble = !Enalble;
-		UFE.SetSoundFX(Enalble);
-		UFE.SetMusic(Enalble);
-        ControllerScript.toggleSoundOnOff(Enalble);
+		enable = !enable;
+		UFE.SetSoundFX(enable);
+		UFE.SetMusic(enable);
+        ControllerScript.toggleSoundOnOff(enable);
 
     }
 

@@ -23,7 +23,7 @@ public Material bg;
 public Material ground;
 public static UserProfileData Share;  // Static reference to this script for other scripts to use
 public GameObject[] locks; 
-string name ;
+string playerName ;
 int age ;
 private int indexOfTeam1 = 1;
 public int currentPlayer ;
@@ -77,8 +77,8 @@ void Start () {
                 Destroy(locks[i].gameObject);
             }
         }
-        int na = GameConstants.getCurrentPlayer()-16;
-        Player = Instantiate(Resources.Load("Players/" + (na))) as GameObject; //PlayerPostion
+        int player1Model = GameConstants.getCurrentPlayer()-16;
+        Player = Instantiate(Resources.Load("Players/" + (player1Model))) as GameObject; //PlayerPostion
         Player.transform.parent = PlayerPostion.transform;
         Player.transform.localPosition = new Vector3(0, 0, 0);
         Player.transform.localScale = new Vector3(1000, 1000, 1000);
@@ -86,9 +86,9 @@ void Start () {
         animator.runtimeAnimatorController = Resources.Load("Players/Karatte") as RuntimeAnimatorController;
         animator.Play("Start");
         Player.transform.localRotation = Quaternion.Euler(0, 180, 0);
-        TempButton = na;
-        int na2 = GameConstants.getCurrentPlayer2()-16;
-        Player2 = Instantiate(Resources.Load("Players/" + (na2))) as GameObject; //PlayerPostion
+        TempButton = player1Model;
+        int player2Model = GameConstants.getCurrentPlayer2()-16;
+        Player2 = Instantiate(Resources.Load("Players/" + (player2Model))) as GameObject; //PlayerPostion
         Player2.transform.parent = Player2Postion.transform;
         Player2.transform.localPosition = new Vector3(0, -40, 0);
         Player2.transform.localScale = new Vector3(1000, 1000, 1000);
@@ -115,12 +115,12 @@ void Start () {
 
     public void  okBtnClicked ()
     {
-        name = nameLabel.text;
+        playerName = nameLabel.text;
 
       
 		if(nameLabel.text != string.Empty ){ 
           
-        PlayerPrefs.SetString("playerName", name);
+        PlayerPrefs.SetString("playerName", playerName);
         }
         PlayerPrefs.SetString("tempPlayerName", GameConstants.getPlayerName());
         PlayerPrefs.Save (); 

@@ -56,9 +56,9 @@ public class VersusMenuListener : MonoBehaviour {
 
 		player2Name.text = UFEBridgeScript.instance.enemyName;						//display enemy name
 
-		int player1index = GameConstants.getCurrentPlayer2()-16;
+		int player2Model = GameConstants.getCurrentPlayer2()-16;
 
-		GameObject g1 = Instantiate(Resources.Load("Players/"+player1index))as GameObject;	//team member1
+		GameObject g1 = Instantiate(Resources.Load("Players/"+player2Model))as GameObject;	//team member1
 		g1.transform.localRotation =  Quaternion.Euler(0,140,0);
 		g1.transform.localScale = new Vector3(3.8f,3.8f,3.8f);
 		g1.tag = "Player3";	
