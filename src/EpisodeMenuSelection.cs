@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine;
 
 /// <summary>
 /// Episode (belt) picker. Each belt button opens the map menu only when "Episode" + PlayerNumber +

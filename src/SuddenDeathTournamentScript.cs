@@ -99,7 +99,7 @@ public class SuddenDeathTournamentScript : MonoBehaviour
     public void nextButtonClicked()
     {
         Debug.Log("////nextButtonClicked");
-        if (UFEGameConstants.getKnockoutMatchNumber() < 8)
+        if (UFEGameConstants.getKnockoutMatchNumber() < GameConstants.suddenDeathTotalMatches)
         {
             Debug.Log("////nextButtonClicked1");
             Instantiate(Resources.Load("SubMenus/VersusMenu"));
